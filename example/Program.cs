@@ -27,6 +27,8 @@ public static class Program
 	{
 		string[] words = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
 		if (words.Length == 0) return;
+		// each line presses its keys anew
+		Input.before = new HashSet<string> ();
 		if (words[0] == "click") {
 			GUI.click = line.Trim ().Substring (5).Trim ();
 			Step ();
