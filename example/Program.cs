@@ -29,8 +29,10 @@ public static class Program
 		if (words.Length == 0) return;
 		// each line presses its keys anew
 		Input.before = new HashSet<string> ();
+		// a click's frame, then one that shows what it did
 		if (words[0] == "click") {
 			GUI.click = line.Trim ().Substring (5).Trim ();
+			Step ();
 			Step ();
 		}
 		else {

@@ -61,7 +61,6 @@ public class MenuTests : Play
 		Do ("escape");
 		Assert.Equal (new[] { "Continue playing", "Back to the main menu" }, Buttons);
 		Do ("click Continue playing");
-		Do ("wait 1");
 		Assert.Empty (Buttons);
 		Do ("escape");
 		Do ("click Back to the main menu");
