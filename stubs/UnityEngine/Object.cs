@@ -114,7 +114,6 @@ namespace UnityEngine
 		internal bool started;
 	}
 
-	[AttributeUsage (AttributeTargets.Class, AllowMultiple = true)]
 	public class RequireComponent : Attribute
 	{
 		internal Type type;

@@ -8,13 +8,13 @@ namespace UnityEngine
 	[Flags]
 	public enum CollisionFlags { Sides = 1, Above = 2, Below = 4 }
 
-	public class Collider : Component
+	public abstract class Collider : Component
 	{
 		public Rigidbody attachedRigidbody { get { return GetComponent<Rigidbody> (); } }
 
 		// the box in the world: its middle and half its size
 		internal virtual Vector3 Center { get { return transform.position; } }
-		internal virtual Vector3 Half { get { return Vector3.zero; } }
+		internal abstract Vector3 Half { get; }
 	}
 
 	public class BoxCollider : Collider
