@@ -36,8 +36,8 @@ public class CameraControl : MonoBehaviour
 		// Below 0.01 the direction cannot be normalized reliably, so clamping is skipped.
 		if (mag > 0.01) 
 		{
-			if (mag < minDist) transform.Translate(- dist.normalized * (minDist-mag));
-			if (mag > maxDist) transform.Translate(dist.normalized * (mag-maxDist));
+			if (mag < minDist) transform.Translate(- dist.normalized * (minDist-mag), Space.World);
+			if (mag > maxDist) transform.Translate(dist.normalized * (mag-maxDist), Space.World);
 		}
 
 		dist = posTarget-posMe;

@@ -182,6 +182,11 @@ public class PlayTests : Play
 		Do ("r 50");
 		Do ("wait 1");
 		Assert.Equal (5, CameraDistance (), 3);
+		// turned to face its target, the limits hold the same
+		Find ("CameraTarget").rotation = Quaternion.Euler (0, 180, 0);
+		Do ("f 50");
+		Do ("wait 1");
+		Assert.Equal (1, CameraDistance (), 3);
 	}
 
 	static float CameraDistance ()

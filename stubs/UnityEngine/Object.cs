@@ -17,6 +17,7 @@ namespace UnityEngine
 	}
 
 	public enum SendMessageOptions { DontRequireReceiver }
+	public enum Space { World, Self }
 
 	public class GameObject : Object
 	{
@@ -101,8 +102,8 @@ namespace UnityEngine
 		public Vector3 position;
 		public Quaternion rotation = Quaternion.identity;
 
-		// along the object's own axes
-		public void Translate (Vector3 translation) { position += rotation * translation; }
+		// along the object's own axes, or the world's
+		public void Translate (Vector3 translation, Space relativeTo = Space.Self) { position += relativeTo == Space.World ? translation : rotation * translation; }
 		public void Translate (float x, float y, float z) { Translate (new Vector3 (x, y, z)); }
 
 		// degrees, about the object's own axes
