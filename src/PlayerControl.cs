@@ -115,7 +115,7 @@ public class PlayerControl : MonoBehaviour
 		// units/s with defaults.
 		CollisionFlags cF = CC.Move(velocity * Time.deltaTime);
 		// Comes from this move's Below flag and is used by the next step and by tile contacts.
-		grounded =  !((cF & CollisionFlags.Below) == 0);
+		grounded = (cF & CollisionFlags.Below) != 0;
 
 		// player faces the movement direction...
 		// ... or current move vector if still
@@ -144,8 +144,6 @@ public class PlayerControl : MonoBehaviour
 	// ... this is where we handle inputs
 	void Update()
 	{
-		Main main = (Main) GameObject.Find("Main").GetComponent("Main");
-
 		// glimpse !!
 		if (Input.GetButtonDown("Fire1") && glimpseNb > 0) {
 			// Only decremented when at least one glimpse is held, so the count never goes
