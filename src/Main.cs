@@ -112,7 +112,7 @@ Play through the tutorials to learn how to play the game.";
 			        levelTutorial : defaultHelp );
 	    
 	    // show fps on screen
-		GUI.Label(new Rect(10,h-35,w-20,50), string.Empty + (1.0f / Time.smoothDeltaTime).ToString("#.") + "fps (press F1 for HELP)");
+		GUI.Label(new Rect(10,h-35,w-20,50), (1.0f / Time.smoothDeltaTime).ToString("#.") + "fps (press F1 for HELP)");
 		
 		// if level is finished, display congratulation text
 		if (levelDone) GUI.Label(new Rect(w/2-200, h/2-50, 400, 1000), "LEVEL COMPLETE!");
