@@ -23,10 +23,10 @@ public class MagicTile : MonoBehaviour
 			Debug.Log(main.GetGlobalRandom());
 			// The shift is a whole number of steps: with 3 alternatives, a random value of 0.5 and
 			// randomOffset 1, floor(1.5)*1 = 1 unit.
-			float randomOffset = Mathf.Floor(main.GetGlobalRandom() * randomAlternatives) * this.randomOffset;
-			Debug.Log(randomOffset);
+			float shift = Mathf.Floor(main.GetGlobalRandom() * randomAlternatives) * randomOffset;
+			Debug.Log(shift);
 
-			transform.Translate(randomOffset, 0, 0);
+			transform.Translate(shift, 0, 0);
 		}
 	}
 
